@@ -9,7 +9,7 @@ public class DiscoLighting : MonoBehaviour
 	public Color color3 = Color.yellow;
 	public Color color4 = Color.magenta;
 	float changeInterval = 0.25f;
-	float currentColor = 0;
+	float colorTimer = 0;
 
 	void Start()
 	{
@@ -19,30 +19,30 @@ public class DiscoLighting : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		currentColor += Time.deltaTime;	
-		if(currentColor < changeInterval)
+		colorTimer += Time.deltaTime;	
+		if(colorTimer < changeInterval)
 		{
 			mainLight.color = color0;	
 		}
-		else if(currentColor < changeInterval * 2 && currentColor >= changeInterval)
+		else if(colorTimer < changeInterval * 2 && colorTimer >= changeInterval)
 		{
 			mainLight.color = color1;	
 		}
-		else if(currentColor < changeInterval * 3 && currentColor >= changeInterval * 2)
+		else if(colorTimer < changeInterval * 3 && colorTimer >= changeInterval * 2)
 		{
 			mainLight.color = color2;	
 		}
-		else if(currentColor < changeInterval * 4 && currentColor >= changeInterval * 3)
+		else if(colorTimer < changeInterval * 4 && colorTimer >= changeInterval * 3)
 		{
 			mainLight.color = color3;	
 		}
-		else if(currentColor < changeInterval * 5 && currentColor >= changeInterval * 4)
+		else if(colorTimer < changeInterval * 5 && colorTimer >= changeInterval * 4)
 		{
 			mainLight.color = color4;
 		}
 		else
 		{
-			currentColor = 0;
+			colorTimer = 0;
 		}
 	}
 }

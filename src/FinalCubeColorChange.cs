@@ -9,7 +9,7 @@ public class FinalCubeColorChange : MonoBehaviour
 	public Color color4 = Color.magenta;
 	private Material cubeMaterial;
 	float changeInterval = 0.25f;
-	float currentColor = 0;
+	float colorTimer = 0;
 
 	void Start()
 	{
@@ -19,30 +19,30 @@ public class FinalCubeColorChange : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		currentColor += Time.deltaTime;	
-		if(currentColor < changeInterval)
+		colorTimer += Time.deltaTime;	
+		if(colorTimer < changeInterval)
 		{
 			cubeMaterial.color = color0;	
 		}
-		else if(currentColor < changeInterval * 2 && currentColor >= changeInterval)
+		else if(colorTimer < changeInterval * 2 && colorTimer >= changeInterval)
 		{
 			cubeMaterial.color = color1;	
 		}
-		else if(currentColor < changeInterval * 3 && currentColor >= changeInterval * 2)
+		else if(colorTimer < changeInterval * 3 && colorTimer >= changeInterval * 2)
 		{
 			cubeMaterial.color = color2;	
 		}
-		else if(currentColor < changeInterval * 4 && currentColor >= changeInterval * 3)
+		else if(colorTimer < changeInterval * 4 && colorTimer >= changeInterval * 3)
 		{
 			cubeMaterial.color = color3;	
 		}
-		else if(currentColor < changeInterval * 5 && currentColor >= changeInterval * 4)
+		else if(colorTimer < changeInterval * 5 && colorTimer >= changeInterval * 4)
 		{
 			cubeMaterial.color = color4;
 		}
 		else
 		{
-			currentColor = 0;
+			colorTimer = 0;
 		}
 	}
 }

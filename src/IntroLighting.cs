@@ -9,7 +9,7 @@ public class IntroLighting : MonoBehaviour
 	public Color color3 = Color.yellow;
 	public Color color4 = Color.magenta;
 	float changeInterval = 0.25f;
-	float currentColor = 0;
+	float colorTimer = 0;
 	public float duration = 1f;
 
 	void Start()
@@ -20,48 +20,48 @@ public class IntroLighting : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		currentColor += Time.deltaTime;	
-		if(currentColor < changeInterval)
+		colorTimer += Time.deltaTime;	
+		if(colorTimer < changeInterval)
 		{
 			mainLight.color = color0;	
 		}
-		else if(currentColor < changeInterval * 2 && currentColor >= changeInterval)
+		else if(colorTimer < changeInterval * 2 && colorTimer >= changeInterval)
 		{
 			mainLight.color = color1;	
 		}
-		else if(currentColor < changeInterval * 3 && currentColor >= changeInterval * 2)
+		else if(colorTimer < changeInterval * 3 && colorTimer >= changeInterval * 2)
 		{
 			mainLight.color = color2;	
 		}
-		else if(currentColor < changeInterval * 4 && currentColor >= changeInterval * 3)
+		else if(colorTimer < changeInterval * 4 && colorTimer >= changeInterval * 3)
 		{
 			mainLight.color = color3;	
 		}
-		else if(currentColor < changeInterval * 5 && currentColor >= changeInterval * 4)
+		else if(colorTimer < changeInterval * 5 && colorTimer >= changeInterval * 4)
 		{
 			mainLight.color = color4;
 		}
-		else if(currentColor < changeInterval * 6 && currentColor >= changeInterval * 5)
+		else if(colorTimer < changeInterval * 6 && colorTimer >= changeInterval * 5)
 		{
 			mainLight.color = color0;	
 		}
-		else if(currentColor < changeInterval * 7 && currentColor >= changeInterval * 6)
+		else if(colorTimer < changeInterval * 7 && colorTimer >= changeInterval * 6)
 		{
 			mainLight.color = color1;	
 		}
-		else if(currentColor < changeInterval * 8 && currentColor >= changeInterval * 7)
+		else if(colorTimer < changeInterval * 8 && colorTimer >= changeInterval * 7)
 		{
 			mainLight.color = color2;	
 		}
-		else if(currentColor < changeInterval * 9 && currentColor >= changeInterval * 8)
+		else if(colorTimer < changeInterval * 9 && colorTimer >= changeInterval * 8)
 		{
 			mainLight.color = color3;	
 		}
-		else if(currentColor < changeInterval * 10 && currentColor >= changeInterval * 9)
+		else if(colorTimer < changeInterval * 10 && colorTimer >= changeInterval * 9)
 		{
 			mainLight.color = color4;
 		}
-		else if(currentColor > changeInterval * 10)
+		else if(colorTimer > changeInterval * 10)
 		{
 			Destroy(this);	
 		}
